@@ -136,9 +136,9 @@ namespace TP3_4
         }
 
         private TM_TYPE method(){
-            // Integer division happens before the float conversion. The trackbar runs from -10 to
-            // 10, so offset takes whole steps from -5 to 5; for example, Value 3 gives 1.
-            float offset = tkbThreshold.Value / 2;
+            // The trackbar runs from -10 to 10, so offset moves from -5 to 5 in half steps; for
+            // example, Value 3 gives 1.5.
+            float offset = tkbThreshold.Value / 2f;
             if (rdbMethod1.Checked)
             {
                 maxValue = 55000000 + offset*55000000;

@@ -124,6 +124,22 @@ namespace TP3_4.Tests
         }
 
         [Fact]
+        public void ThresholdIsBaseTimesOnePlusHalfTheTrackbar()
+        {
+            using (frmMain form = NewForm())
+            {
+                Field<RadioButton>(form, "rdbMethod4").Checked = true; // base 0.75
+                TrackBar threshold = Field<TrackBar>(form, "tkbThreshold");
+                threshold.Value = 3;
+                Call(form, "method");
+                Assert.Equal(0.75f * 2.5f, Field<float>(form, "maxValue"), 5);
+                threshold.Value = -2;
+                Call(form, "method");
+                Assert.Equal(0f, Field<float>(form, "maxValue"), 5);
+            }
+        }
+
+        [Fact]
         public void EveryMethodSearchesWithoutException()
         {
             using (frmMain form = NewForm())
