@@ -11,8 +11,6 @@ namespace TP3_4
         [STAThread]
         static void Main()
         {
-            Application.EnableVisualStyles();
-            Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new frmMain());
         }
     }
