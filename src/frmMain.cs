@@ -68,6 +68,7 @@ namespace TP3_4
             {
                 Console.WriteLine(ex);
             }
+            if (source == null) return; //Pas d'image de la caméra
             if (canSearchSuspect)
             {
                 try
@@ -80,7 +81,9 @@ namespace TP3_4
                     Console.WriteLine(ex);
                 }
             }
+            var previous = picCamera.Image;
             picCamera.Image = source.ToBitmap(); //Input de l'image dans la picturebox
+            if (previous != null) previous.Dispose(); //Libère l'image précédente
         }
 
         private void searchSuspect(){
@@ -124,10 +127,11 @@ namespace TP3_4
                 result1.MinMax(out x, out y, out minimum, out maximum);
 
 
-                // For every method, a face is labelled when the highest score exceeds maxValue.
-                // Each threshold is base * (1 + offset), so offset -1 gives 0 and offset 1 doubles
-                // the base.
-                if (y[0] > maxValue)
+                // The square-difference methods score a better match lower, so a face is labelled
+                // when the lowest score is below maxValue; for the others, when the highest score
+                // exceeds it. Each threshold is base * (1 + offset), so offset -1 gives 0 and
+                // offset 1 doubles the base.
+                if (rdbMethod1.Checked || rdbMethod2.Checked ? x[0] < maxValue : y[0] > maxValue)
                 {
                     source.Draw("Suspect", ref font, new System.Drawing.Point(f.rect.X-2, f.rect.Y-2), new Bgr(System.Drawing.Color.White));
                 }

@@ -39,7 +39,8 @@ namespace TP3_4.Tests
         static Bitmap Tick(frmMain form)
         {
             Call(form, "timer1_Tick", form, EventArgs.Empty);
-            return (Bitmap)Field<PictureBox>(form, "picCamera").Image;
+            // Copie : le tick suivant libère l'image affichée
+            return new Bitmap(Field<PictureBox>(form, "picCamera").Image);
         }
 
         static void LoadPhoto(frmMain form, string fileName)
@@ -70,6 +71,22 @@ namespace TP3_4.Tests
         }
 
         [Fact]
+        public void TickWithoutFrameShowsNothingAndDoesNotThrow()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "camera_vide");
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(Camera, "astronaut.jpg"), Path.Combine(folder, "a.jpg"), true);
+            Environment.SetEnvironmentVariable("CAPTURE_FRAMES", folder);
+            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            using (frmMain form = new frmMain())
+            {
+                File.Delete(Path.Combine(folder, "a.jpg")); // la caméra ne rend plus d'image
+                Call(form, "timer1_Tick", form, EventArgs.Empty);
+                Assert.Null(Field<PictureBox>(form, "picCamera").Image);
+            }
+        }
+
+        [Fact]
         public void ChangeSuspectShowsPhotoInGrayFittedInside400AndStartsSearch()
         {
             using (frmMain form = NewForm())
@@ -86,7 +103,7 @@ namespace TP3_4.Tests
         }
 
         [Fact]
-        public void SearchFramesFaceAndLabelsItOnlyAboveThreshold()
+        public void SearchFramesFaceAndLabelsItByThreshold()
         {
             using (frmMain form = NewForm())
             {
@@ -108,6 +125,15 @@ namespace TP3_4.Tests
                 Bitmap high = Tick(form);
                 Assert.Equal(red, Changed(plain, high, Color.Red));
                 Assert.True(Changed(plain, high, Color.White).IsEmpty);
+
+                // SQDIFF_NORMED : le meilleur score est le plus bas, le visage du suspect passe sous le seuil
+                Field<RadioButton>(form, "rdbMethod2").Checked = true;
+                threshold.Value = 0;
+                Tick(form);
+                Assert.False(Changed(plain, Tick(form), Color.White).IsEmpty);
+                threshold.Value = -10;
+                Tick(form);
+                Assert.True(Changed(plain, Tick(form), Color.White).IsEmpty);
             }
         }
 
