@@ -18,9 +18,9 @@ namespace TP3_4.Tests
         static readonly string Camera = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/camera"));
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        static frmMain NewForm()
+        static frmMain NewForm(string camera = null)
         {
-            Environment.SetEnvironmentVariable("CAPTURE_FRAMES", Camera);
+            Environment.SetEnvironmentVariable("CAPTURE_FRAMES", camera ?? Camera);
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
             return new frmMain();
         }
@@ -76,9 +76,7 @@ namespace TP3_4.Tests
             string folder = Path.Combine(Path.GetTempPath(), "camera_vide");
             Directory.CreateDirectory(folder);
             File.Copy(Path.Combine(Camera, "astronaut.jpg"), Path.Combine(folder, "a.jpg"), true);
-            Environment.SetEnvironmentVariable("CAPTURE_FRAMES", folder);
-            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
-            using (frmMain form = new frmMain())
+            using (frmMain form = NewForm(folder))
             {
                 File.Delete(Path.Combine(folder, "a.jpg")); // la caméra ne rend plus d'image
                 Call(form, "timer1_Tick", form, EventArgs.Empty);
