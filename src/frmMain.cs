@@ -122,16 +122,16 @@ namespace TP3_4
                 // method() also sets maxValue, so it must run before the comparison below reads
                 // it.
                 var result1 = faceFound.MatchTemplate(suspectFace,method());
-                double[] x, y;
-                System.Drawing.Point[] minimum, maximum;
-                result1.MinMax(out x, out y, out minimum, out maximum);
+                double[] minValues, maxValues;
+                System.Drawing.Point[] minLocations, maxLocations;
+                result1.MinMax(out minValues, out maxValues, out minLocations, out maxLocations);
 
 
                 // The square-difference methods score a better match lower, so a face is labelled
                 // when the lowest score is below maxValue; for the others, when the highest score
                 // exceeds it. Each threshold is base * (1 + offset), so offset -1 gives 0 and
                 // offset 1 doubles the base.
-                if (rdbMethod1.Checked || rdbMethod2.Checked ? x[0] < maxValue : y[0] > maxValue)
+                if (rdbMethod1.Checked || rdbMethod2.Checked ? minValues[0] < maxValue : maxValues[0] > maxValue)
                 {
                     source.Draw("Suspect", ref font, new System.Drawing.Point(f.rect.X-2, f.rect.Y-2), new Bgr(System.Drawing.Color.White));
                 }
