@@ -182,7 +182,7 @@ namespace TP3_4
 
         private void openFileDialog_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            template = new Image<Gray, byte>(openFileDialog.FileName.ToString()); //Conversion de l'image en objet Image<Gray,Byte> qu'emgucv peut lire
+            template = new Image<Gray, byte>(openFileDialog.FileName); //Conversion de l'image en objet Image<Gray,Byte> qu'emgucv peut lire
 
             //Redimensionnement
             float ratio = calcRatio(template.Width, template.Height, 400, 400);
